@@ -109,11 +109,8 @@ namespace Infragistics.Win
 
         protected ComponentRole(Control control, string componentName)
         {
-            this.Control = control;
             this.ComponentName = componentName;
         }
-
-        public Control Control { get; private set; }
 
         public string ComponentName { get; private set; }
 
@@ -123,7 +120,7 @@ namespace Infragistics.Win
             UIRole role;
             if (!this.roles.TryGetValue(roleName, out role))
             {
-                role = new UIRole(roleName);
+                role = new UIRole();
                 this.roles.Add(roleName, role);
             }
 
@@ -176,12 +173,9 @@ namespace Infragistics.Win.AppStyling
     /// <summary>A named role of an application style library.</summary>
     public class UIRole
     {
-        internal UIRole(string name)
+        internal UIRole()
         {
-            this.Name = name;
         }
-
-        public string Name { get; private set; }
 
         /// <summary>Adds the role's appearance; no style library is loaded, so it has none.</summary>
         public void ResolveAppearance(ref AppearanceData data, ref AppearancePropFlags flags, RoleState state)

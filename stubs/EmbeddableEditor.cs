@@ -130,12 +130,10 @@ namespace Infragistics.Win
     /// <summary>An editor that draws a value in elements and edits it in one of them.</summary>
     public abstract class EmbeddableEditorBase
     {
+        /// <param name="defaultOwner">The owner the editor is made for; the stand-in takes each element's own owner.</param>
         protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
         {
-            this.DefaultOwner = defaultOwner;
         }
-
-        public EmbeddableEditorOwnerBase DefaultOwner { get; private set; }
 
         public abstract bool IsInEditMode { get; }
 
@@ -169,10 +167,7 @@ namespace Infragistics.Win
     {
         public EmbeddableMouseDownEventArgs(MouseEventArgs mouseArgs)
         {
-            this.MouseArgs = mouseArgs;
         }
-
-        public MouseEventArgs MouseArgs { get; private set; }
 
         /// <summary>Set by the owner when the editor is to do nothing more with the press.</summary>
         public bool EatMessage { get; set; }

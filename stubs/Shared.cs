@@ -18,10 +18,7 @@ namespace Infragistics.Shared
     {
         public UltraLicenseAttribute(string productName)
         {
-            this.ProductName = productName;
         }
-
-        public string ProductName { get; private set; }
     }
 
     /// <summary>Always refuses: no licence file ships with the stand-in.</summary>
