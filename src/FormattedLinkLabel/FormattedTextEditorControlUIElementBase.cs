@@ -20,8 +20,8 @@ namespace Infragistics.Win.FormattedLinkLabel
     public class FormattedTextEditorControlUIElementBase : ControlUIElementBase
     {
         /// <summary>
-        /// Created on first access of EditorElement and then reused, so every layout pass positions
-        /// the same embeddable element.
+        /// Handed back to the editor on each access of EditorElement, so the editor can reuse and
+        /// re-initialize it.
         /// </summary>
         private FormattedLinkEmbeddableUIElement formattedLinkEmbeddableElement = null;
 
@@ -60,17 +60,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			get
 			{
-				// The current null field is still passed to GetEmbeddableElement as the element to
-				// reuse; after the first call the cached element is returned without asking the
-				// editor again.
-				if (this.formattedLinkEmbeddableElement == null)
-				{
-					UltraFormattedTextEditorBase control = this.Control;
-					// The cast assumes the control's editor always hands back a
-					// FormattedLinkEmbeddableUIElement; any other element type throws here.
-					this.formattedLinkEmbeddableElement = (FormattedLinkEmbeddableUIElement)control.Editor.GetEmbeddableElement(
-						this, control.EditorOwnerInfo, control, true, true, true, this.formattedLinkEmbeddableElement);
-				}
+				// The editor is asked on every access, with the current element to reuse, so a
+				// changed editor, owner or value is taken up.
+				UltraFormattedTextEditorBase control = this.Control;
+				// The cast assumes the control's editor always hands back a
+				// FormattedLinkEmbeddableUIElement; any other element type throws here.
+				this.formattedLinkEmbeddableElement = (FormattedLinkEmbeddableUIElement)control.Editor.GetEmbeddableElement(
+					this, control.EditorOwnerInfo, control, true, true, true, this.formattedLinkEmbeddableElement);
 
 				return this.formattedLinkEmbeddableElement;
 			}
