@@ -75,7 +75,7 @@ public class EditorTests
         UltraFormattedTextEditor editor = new UltraFormattedTextEditor();
         List<string> changed = new List<string>();
         editor.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
-        Assert.Equal(EmbeddableElementDisplayStyle.VisualStudio2005, editor.DisplayStyleResolved);
+        Assert.Equal(EmbeddableElementDisplayStyle.Standard, editor.DisplayStyleResolved);
 
         editor.DisplayStyle = EmbeddableElementDisplayStyle.Office2007;
         editor.DisplayStyle = EmbeddableElementDisplayStyle.Office2007;

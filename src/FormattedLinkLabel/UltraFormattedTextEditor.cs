@@ -365,7 +365,7 @@ namespace Infragistics.Win.FormattedLinkLabel
                         StyleUtilities.ViewStyleToEditorDisplayStyle(this.ComponentRole),
                         this.DisplayStyle,
                         EmbeddableElementDisplayStyle.Standard,
-                        EmbeddableElementDisplayStyle.VisualStudio2005);
+                        EmbeddableElementDisplayStyle.Standard);
                 }
 
                 return (EmbeddableElementDisplayStyle)val;
