@@ -350,10 +350,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <returns>True if the editor is read-only.</returns>
 		public override bool IsReadOnly(object ownerContext)
 		{
-			UltraFormattedTextEditor formattedTextEditor = this.FormattedTextEditor;
 			// Read-only blocks keyboard input only; OnEditorMouseDown still enters edit mode on a
 			// click.
-			return formattedTextEditor.ReadOnly;
+			return this.FormattedTextEditor.ReadOnly;
 		}
 		#endregion // IsReadOnly
 
@@ -399,9 +398,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <returns>The EmbeddableElementDisplayStyle to use when drawing the embeddable element</returns>
 		public override EmbeddableElementDisplayStyle GetDisplayStyle(object ownerContext)
 		{
-			UltraFormattedTextEditor editor = this.FormattedTextEditor;
-
-			return editor.DisplayStyleResolved;
+			return this.FormattedTextEditor.DisplayStyleResolved;
 		}
 		#endregion //GetDisplayStyle	
 
