@@ -471,10 +471,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// </summary>
         protected bool ShouldSerializeHideSelection()
         {
-            // The default is true; this must match ResetHideSelection and DEFAULT_HIDE_SELECTION.
-            const bool DEFAULT_VALUE = true;
-
-            return DEFAULT_VALUE != this.HideSelection;
+            return DEFAULT_HIDE_SELECTION != this.HideSelection;
         }
 
         /// <summary>
@@ -482,7 +479,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// </summary>
         public void ResetHideSelection()
         {
-            this.HideSelection = true;
+            this.HideSelection = DEFAULT_HIDE_SELECTION;
         }
         #endregion // HideSelection
         
