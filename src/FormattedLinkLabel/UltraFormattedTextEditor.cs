@@ -539,9 +539,6 @@ namespace Infragistics.Win.FormattedLinkLabel
         #endregion EditStateChanged
      
         #region EnsureInEditMode
-        
-        #region EnsureInEditMode Region
-
 
      /// <summary>
      /// Does nothing while the control is disposing, disposed or in design mode, so editing never
@@ -562,8 +559,6 @@ namespace Infragistics.Win.FormattedLinkLabel
       }
 
      }
-        #endregion // EnsureInEditMode
-
         #endregion // EnsureInEditMode
         
         #region ResetDisplayStyle 
