@@ -162,7 +162,7 @@ namespace Infragistics.Win.Misc
 		{
 			// Throws NullReferenceException if Parent is not a GroupBoxContentAreaUIElement. The
 			// constructor only accepts that type, so the parent always satisfies this.
-			get { return (this.Parent as GroupBoxContentAreaUIElement).GroupBox; }
+			get { return this.ContentArea.GroupBox; }
 		}
 		#endregion GroupBox
 
